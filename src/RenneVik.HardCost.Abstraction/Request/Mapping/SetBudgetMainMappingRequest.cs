@@ -1,0 +1,31 @@
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using RenneVik.HardCost.Entity;
+
+namespace RenneVik.HardCost.Request;
+
+[Serializable, Description("设置BudgetMainMapping请求类"),
+    DisplayName("设置BudgetMainMapping请求类")]
+public class SetBudgetMainMappingRequest : IBaseId,IEntity, IRequest
+{
+    [Display(Name = ""), DisplayName("")]
+    public virtual long Id { get; set; }
+
+    /// <summary>
+    /// 项目ID
+    /// </summary>
+    [Display(Name = "项目ID"), DisplayName("项目ID")]
+    public virtual long ProjectId { get; set; }
+
+    /// <summary>
+    /// 自定义ID
+    /// </summary>
+    [Display(Name = "自定义ID"), DisplayName("自定义ID")]
+    public virtual long CMId { get; set; }
+
+    /// <summary>
+    /// 分部分项ID
+    /// </summary>
+    [Display(Name = "分部分项ID"), DisplayName("分部分项ID")]
+    public virtual long DepartmentId { get; set; }
+}
