@@ -1,0 +1,18 @@
+global using System.ComponentModel;
+global using System.ComponentModel.DataAnnotations;
+global using DotNetCore.CAP;
+global using Furion.DynamicApiController;
+global using Microsoft.AspNetCore.Mvc;
+global using MiniExcelLibs.Attributes;
+global using Newtonsoft.Json;
+global using RenneVik;
+global using RenneVik.Attributes;
+global using RenneVik.Client;
+global using RenneVik.Enums;
+global using RenneVik.HardCost.Entity;
+global using RenneVik.HardCost.Request;
+global using RenneVik.HardCost.Response;
+global using RenneVik.Request;
+global using RenneVik.Response;
+global using RenneVik.Service;
+global using Enum = RenneVik.Enums.Enum;

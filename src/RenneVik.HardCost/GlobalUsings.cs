@@ -1,0 +1,13 @@
+global using DotNetCore.CAP;
+global using Furion.DependencyInjection;
+global using Furion.DynamicApiController;
+global using Mapster;
+global using Microsoft.EntityFrameworkCore;
+global using RenneVik;
+global using RenneVik.Enums;
+global using RenneVik.HardCost.Entity;
+global using RenneVik.HardCost.Request;
+global using RenneVik.HardCost.Response;
+global using RenneVik.HardCost.Service;
+global using RenneVik.Request;
+global using RenneVik.Response;
