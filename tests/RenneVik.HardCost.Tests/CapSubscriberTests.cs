@@ -1,5 +1,4 @@
 using DotNetCore.CAP;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace RenneVik.HardCost.Tests;
@@ -15,6 +14,18 @@ public class CapSubscriberTests(HardCostFactory factory)
         {
             "hardcost.custommanifest.set", new SetCustomManifestRequest { ProjectId = 201, Name = "经 CAP 设置" },
             db => db.CustomManifest.AnyAsync(e => e.ProjectId == 201 && e.Name == "经 CAP 设置")
+        },
+        {
+            "hardcost.budgetversion.set", new SetBudgetVersionRequest { ProjectId = 201, Version = "经 CAP 设置" },
+            db => db.BudgetVersion.AnyAsync(e => e.ProjectId == 201 && e.Version == "经 CAP 设置")
+        },
+        {
+            "hardcost.budgettrees.set", new SetBudgetTreesRequest { Name = "经 CAP 设置", ObjectId = 201 },
+            db => db.BudgetTrees.AnyAsync(e => e.ObjectId == 201 && e.Name == "经 CAP 设置")
+        },
+        {
+            "hardcost.budgetmainmapping.set", new SetBudgetMainMappingRequest { ProjectId = 201, DepartmentId = 202 },
+            db => db.BudgetMainMapping.AnyAsync(e => e.ProjectId == 201 && e.DepartmentId == 202)
         },
     };
 

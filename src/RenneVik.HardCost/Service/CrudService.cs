@@ -67,10 +67,15 @@ public abstract class CrudService<TEntity>(HardCostDbContext db, ICurrentUser cu
             return null;
         }
 
-        request.Adapt(entity, request.GetType(), typeof(TEntity));
+        Map(request, entity);
         await db.SaveChangesAsync(cancellationToken);
         return entity;
     }
+
+    /// <summary>
+    /// 请求的字段写入实体
+    /// </summary>
+    protected virtual void Map(IBaseId request, TEntity entity) => request.Adapt(entity, request.GetType(), typeof(TEntity));
 
     /// <summary>
     /// 在一个事务中逐个保存
