@@ -27,6 +27,10 @@ public class CapSubscriberTests(HardCostFactory factory)
             "hardcost.budgetmainmapping.set", new SetBudgetMainMappingRequest { ProjectId = 201, DepartmentId = 202 },
             db => db.BudgetMainMapping.AnyAsync(e => e.ProjectId == 201 && e.DepartmentId == 202)
         },
+        {
+            "hardcost.monthstatofmaterials.writematerialstat", new SyncMaterialRequest { ProjectId = 201, BMMId = 203, MaterialId = 204, Quantity = 2, StatDate = DateTime.Today },
+            db => db.MonthStatOfMaterials.AnyAsync(e => e.ProjectId == 201 && e.MaterialId == 204 && e.Quantity == 2)
+        },
     };
 
     [Theory]

@@ -5,12 +5,6 @@ namespace RenneVik.HardCost.Service;
 public partial class BudgetTreesService
 {
     /// <inheritdoc />
-    public Task<bool> SyncMaterialAsync(SyncMaterialRequest request, CancellationToken cancellationToken = default) => throw new NotImplementedException();
-
-    /// <inheritdoc />
-    public Task<ValueText<BudgetTreesResponse, string>> GetCostStructureAsync(BaseSyncMaterialRequest request, CancellationToken cancellationToken = default) => throw new NotImplementedException();
-
-    /// <inheritdoc />
     public Task<IPagedList<MaterialStatReportResponse>> GetPageStatListAsync(PageMaterialStatRequest request, CancellationToken cancellationToken = default) => throw new NotImplementedException();
 
     /// <inheritdoc />

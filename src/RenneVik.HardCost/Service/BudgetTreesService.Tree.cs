@@ -102,13 +102,13 @@ public partial class BudgetTreesService
 
     /// <inheritdoc />
     public async Task<IEnumerable<BudgetNodeTreeResponse>> GetEngineerTreeAsync(CancellationToken cancellationToken) =>
-        BuildTree(await NodesAsync(await ReleasedVersionIdAsync(cancellationToken), null, cancellationToken), 0, n => n.Adapt<BudgetNodeTreeResponse>());
+        BuildTree(await NodesAsync(await ReleasedVersionIdAsync(CurrentUser.ProjectId, cancellationToken), null, cancellationToken), 0, n => n.Adapt<BudgetNodeTreeResponse>());
 
     /// <inheritdoc />
     public async Task<IEnumerable<AppBudgetNodeTreeResponse>> GetAppBudgetNodeTreeAsync(bool isAll = false, CancellationToken cancellationToken = default)
     {
         var ignore = isAll ? null : new List<BudgetTreeType> { BudgetTreeType.Material };
-        return BuildTree(await NodesAsync(await ReleasedVersionIdAsync(cancellationToken), ignore, cancellationToken), 0, n => n.Adapt<AppBudgetNodeTreeResponse>());
+        return BuildTree(await NodesAsync(await ReleasedVersionIdAsync(CurrentUser.ProjectId, cancellationToken), ignore, cancellationToken), 0, n => n.Adapt<AppBudgetNodeTreeResponse>());
     }
 
     /// <inheritdoc />
@@ -144,10 +144,10 @@ public partial class BudgetTreesService
     }
 
     /// <summary>
-    /// 当前项目最新发布版本的ID
+    /// 项目最新发布版本（当前版本）的ID
     /// </summary>
-    private Task<long?> ReleasedVersionIdAsync(CancellationToken cancellationToken) =>
-        Db.BudgetVersion.Where(v => v.ProjectId == CurrentUser.ProjectId && !v.IsTemp).OrderByDescending(v => v.Id).Select(v => (long?)v.Id).FirstOrDefaultAsync(cancellationToken);
+    private Task<long?> ReleasedVersionIdAsync(long projectId, CancellationToken cancellationToken) =>
+        Db.BudgetVersion.Where(v => v.ProjectId == projectId && !v.IsTemp).OrderByDescending(v => v.Id).Select(v => (long?)v.Id).FirstOrDefaultAsync(cancellationToken);
 
     /// <summary>
     /// 版本的节点，按排序，略去指定类型（无版本时为空）
