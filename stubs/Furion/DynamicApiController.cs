@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc.ApplicationModels;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
+using Microsoft.AspNetCore.Mvc.ModelBinding.Metadata;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Furion.DynamicApiController;
@@ -62,6 +63,7 @@ public static class DynamicApiControllerServiceCollectionExtensions
         {
             o.Conventions.Add(new DynamicApiControllerConvention());
             o.Filters.Add(new ValidationFilter());
+            o.ModelMetadataDetailsProviders.Add(new EmptyDisplayNameProvider());
         });
     }
 
@@ -104,6 +106,21 @@ public static class DynamicApiControllerServiceCollectionExtensions
                         parameter.BindingInfo = new BindingInfo { BindingSource = IsSimple(parameter.ParameterType) ? BindingSource.Query : BindingSource.Body };
                     }
                 }
+            }
+        }
+    }
+
+    /// <summary>
+    /// [Display(Name = "")] (as on the Id of the key requests) gives no display name, so validation messages use the
+    /// property name instead of MVC failing on the empty name.
+    /// </summary>
+    private sealed class EmptyDisplayNameProvider : IDisplayMetadataProvider
+    {
+        public void CreateDisplayMetadata(DisplayMetadataProviderContext context)
+        {
+            if (context.DisplayMetadata.DisplayName?.Invoke() == "")
+            {
+                context.DisplayMetadata.DisplayName = null;
             }
         }
     }
