@@ -1,6 +1,7 @@
 using Cap.InProcess;
 using Microsoft.AspNetCore.Mvc;
 using RenneVik.HardCost;
+using RenneVik.Material;
 
 AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
 
@@ -11,6 +12,7 @@ builder.Services.AddControllers(o => o.SuppressImplicitRequiredAttributeForNonNu
     .AddJsonOptions(o => o.JsonSerializerOptions.IncludeFields = true)
     .AddDynamicApiControllers();
 builder.Services.AddCurrentUser();
+builder.Services.AddMaterialClient(builder.Configuration);
 builder.Services.AddDbContext<HardCostDbContext>(o => o.UseNpgsql(connectionString));
 builder.Services.AddDependencyInjection(typeof(Program).Assembly);
 builder.Services.AddCap(o =>
