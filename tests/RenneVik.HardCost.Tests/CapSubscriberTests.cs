@@ -27,6 +27,10 @@ public class CapSubscriberTests(HardCostFactory factory)
             "hardcost.budgetmainmapping.set", new SetBudgetMainMappingRequest { ProjectId = 201, DepartmentId = 202 },
             db => db.BudgetMainMapping.AnyAsync(e => e.ProjectId == 201 && e.DepartmentId == 202)
         },
+        {
+            "hardcost.rebarlaroutrecord.set", new SetRebarLaroutRecordRequest { ProjectId = 201, Specifications = "经 CAP 设置", Picture = "" },
+            db => db.RebarLaroutRecord.AnyAsync(e => e.ProjectId == 201 && e.Specifications == "经 CAP 设置")
+        },
     };
 
     [Theory]
