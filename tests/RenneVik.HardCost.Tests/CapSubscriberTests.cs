@@ -31,6 +31,10 @@ public class CapSubscriberTests(HardCostFactory factory)
             "hardcost.monthstatofmaterials.writematerialstat", new SyncMaterialRequest { ProjectId = 201, BMMId = 203, MaterialId = 204, Quantity = 2, StatDate = DateTime.Today },
             db => db.MonthStatOfMaterials.AnyAsync(e => e.ProjectId == 201 && e.MaterialId == 204 && e.Quantity == 2)
         },
+        {
+            "hardcost.rebarlaroutrecord.set", new SetRebarLaroutRecordRequest { ProjectId = 201, Specifications = "经 CAP 设置", Picture = "" },
+            db => db.RebarLaroutRecord.AnyAsync(e => e.ProjectId == 201 && e.Specifications == "经 CAP 设置")
+        },
     };
 
     [Theory]
