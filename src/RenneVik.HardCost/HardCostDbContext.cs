@@ -64,20 +64,16 @@ public class HardCostDbContext(DbContextOptions<HardCostDbContext> options, ICur
             {
                 entry.Entity.CreateBy = currentUser.UserId;
                 entry.Entity.CreateTime = now;
-                if (entry.Entity is IProjectEntity { ProjectId: 0 } project)
-                {
-                    project.ProjectId = currentUser.ProjectId;
-                }
-
-                if (entry.Entity is IOwnerEntity { OwnerId: 0 } owner)
-                {
-                    owner.OwnerId = currentUser.OwnerId;
-                }
             }
-            else
+
+            if (entry.Entity is IProjectEntity { ProjectId: 0 } project)
             {
-                entry.Property(e => e.CreateBy).IsModified = false;
-                entry.Property(e => e.CreateTime).IsModified = false;
+                project.ProjectId = currentUser.ProjectId;
+            }
+
+            if (entry.Entity is IOwnerEntity { OwnerId: 0 } owner)
+            {
+                owner.OwnerId = currentUser.OwnerId;
             }
 
             entry.Entity.ModifyBy = currentUser.UserId;
