@@ -3,6 +3,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.DependencyInjection;
+using MiniExcelLibs;
 
 namespace RenneVik;
 
@@ -57,6 +58,19 @@ public class XlsxFileResult : FileContentResult
     /// <param name="fileDownloadName">下载文件名</param>
     public XlsxFileResult(byte[] fileContents, string fileDownloadName)
         : base(fileContents, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet") => FileDownloadName = fileDownloadName;
+
+    /// <summary>
+    /// 将行写成 xlsx 文件（列名取自行类型的 MiniExcel 特性）
+    /// </summary>
+    /// <param name="rows">行</param>
+    /// <param name="fileDownloadName">下载文件名</param>
+    /// <param name="cancellationToken">取消任务Token</param>
+    public static async Task<XlsxFileResult> CreateAsync<T>(IEnumerable<T> rows, string fileDownloadName, CancellationToken cancellationToken = default)
+    {
+        using var stream = new MemoryStream();
+        await stream.SaveAsAsync(rows, cancellationToken: cancellationToken);
+        return new XlsxFileResult(stream.ToArray(), fileDownloadName);
+    }
 }
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using MiniExcelLibs;
 
 namespace RenneVik.HardCost.Service;
 
@@ -138,9 +137,7 @@ public partial class BudgetTreesService
         }
 
         AddRows(0, string.Empty);
-        var stream = new MemoryStream();
-        await stream.SaveAsAsync(rows, cancellationToken: cancellationToken);
-        return new XlsxFileResult(stream.ToArray(), "分部分项清单.xlsx");
+        return await XlsxFileResult.CreateAsync(rows, "分部分项清单.xlsx", cancellationToken);
     }
 
     /// <summary>

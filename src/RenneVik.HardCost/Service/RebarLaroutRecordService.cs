@@ -1,4 +1,3 @@
-using MiniExcelLibs;
 using RenneVik.Material;
 
 namespace RenneVik.HardCost.Service;
@@ -38,9 +37,7 @@ public class RebarLaroutRecordService(HardCostDbContext db, ICurrentUser current
             rows[i].RowNumber = i + 1;
         }
 
-        using var stream = new MemoryStream();
-        await stream.SaveAsAsync(rows, cancellationToken: cancellationToken);
-        return new XlsxFileResult(stream.ToArray(), "钢筋放样清单.xlsx");
+        return await XlsxFileResult.CreateAsync(rows, "钢筋放样清单.xlsx", cancellationToken);
     }
 
     /// <inheritdoc />
