@@ -33,6 +33,8 @@ public class BudgetTreesTests(HardCostFactory factory)
         var (bvId, _) = await BuildAsync(client);
         var (againId, nodes) = await BuildAsync(client, bvId);
         Assert.Equal((bvId, 4), (againId, nodes.Count));
+        await BuildAsync(factory.Client(405));
+        Assert.Equal(4, (await client.PostAsync<PagedList<BudgetTreesItemResponse>>("BudgetTrees/Page", new PageBudgetTreesRequest { PageIndex = 1, PageSize = 10 })).TotalCount);
         Assert.True(await client.PostAsync<bool>("BudgetTrees/SetDeparment", new SetDepartmentInfoRequest { DepartmentId = 41, DepartmentName = "地基基础", Major = "土建" }));
 
         var root = Assert.Single(await client.PostAsync<List<BudgetNodeTreeResponse>>("BudgetTrees/GetBudgetTree", new BudgetTreeParamRequest { BVId = bvId }));

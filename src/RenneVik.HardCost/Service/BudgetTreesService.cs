@@ -31,11 +31,11 @@ public partial class BudgetTreesService(HardCostDbContext db, ICurrentUser curre
 
     /// <inheritdoc />
     public Task<IPagedList<BudgetTreesItemResponse>> PageAsync(PageBudgetTreesRequest request, CancellationToken cancellationToken = default) =>
-        PageAsync<BudgetTreesItemResponse>(request, Rows, cancellationToken);
+        PageAsync<BudgetTreesItemResponse>(request, ProjectRows, cancellationToken);
 
     /// <inheritdoc />
     public Task<IEnumerable<BudgetTreesItemResponse>> GetListAsync(ListBudgetTreesRequest request, CancellationToken cancellationToken = default) =>
-        ListAsync<BudgetTreesItemResponse>(Rows, cancellationToken);
+        ListAsync<BudgetTreesItemResponse>(ProjectRows, cancellationToken);
 
     /// <inheritdoc />
     public Task<BudgetTreesResponse> GetAsync(KeyBudgetTreesRequest request, CancellationToken cancellationToken = default) =>
@@ -52,6 +52,11 @@ public partial class BudgetTreesService(HardCostDbContext db, ICurrentUser curre
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyBudgetTreesRequest request, CancellationToken cancellationToken = default) =>
         DeleteAsync(request.Id, cancellationToken);
+
+    /// <summary>
+    /// 当前项目的节点（节点属于其版本的项目）
+    /// </summary>
+    protected override IQueryable<BudgetTrees> ProjectRows => Rows.Where(t => Db.BudgetVersion.Any(v => v.Id == t.BVId && v.ProjectId == CurrentUser.ProjectId));
 
     /// <summary>
     /// 节点请求写入实体，物料三级分类id以 JSON 保存在 CategoryId

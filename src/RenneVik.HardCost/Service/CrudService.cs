@@ -24,7 +24,7 @@ public abstract class CrudService<TEntity>(HardCostDbContext db, ICurrentUser cu
     /// <summary>
     /// 当前项目的行（表有项目ID时）
     /// </summary>
-    protected IQueryable<TEntity> ProjectRows => typeof(IProjectEntity).IsAssignableFrom(typeof(TEntity))
+    protected virtual IQueryable<TEntity> ProjectRows => typeof(IProjectEntity).IsAssignableFrom(typeof(TEntity))
         ? Rows.Where(e => EF.Property<long>(e, nameof(IProjectEntity.ProjectId)) == currentUser.ProjectId)
         : Rows;
 
