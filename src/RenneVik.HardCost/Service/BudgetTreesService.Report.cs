@@ -15,12 +15,11 @@ public partial class BudgetTreesService
         var nodes = (await MaterialsBelowAsync(request.Id, cancellationToken)).Where(n => !request.IsRebar || n.MaterialBigType == MaterialBigType.Rebar).ToList();
         var used = await UseQuantitiesAsync(nodes, cancellationToken);
         var materials = (await Materials.GetMaterialsAsync(nodes.Select(n => n.ObjectId), cancellationToken)).ToDictionary(m => m.Id);
-        var records = (await services.GetRequiredService<IRebarLaroutRecordService>().GetItemsAsync(Pairs(nodes), cancellationToken)).ToList();
+        var records = await RebarRecordsAsync(nodes, cancellationToken);
         return nodes.Select((n, i) =>
         {
             var item = materials.GetValueOrDefault(n.ObjectId)?.Adapt<CostMaterialItemResponse>() ?? new CostMaterialItemResponse { Id = n.ObjectId, Code = n.ObjectCode!, Name = n.Name!, UnitName = n.Unit! };
-            (item.Quantity, item.UseQuantity, item.Type) = (n.Quantity, used[i], (int)n.MaterialBigType);
-            item.RebarLoftingItems = n.MaterialBigType == MaterialBigType.Rebar ? records.Where(r => r.MaterialId == n.ObjectId).ToList() : null!;
+            (item.Quantity, item.UseQuantity, item.Type, item.RebarLoftingItems) = (n.Quantity, used[i], (int)n.MaterialBigType, records[i]!);
             return item;
         }).ToList();
     }
@@ -36,7 +35,12 @@ public partial class BudgetTreesService
             PageIndex = request.PageIndex,
             PageSize = request.PageSize,
             TotalCount = others.Count,
-            Items = others.Skip((request.PageIndex - 1) * request.PageSize).Take(request.PageSize).Adapt<List<MaterialItemResponse>>(),
+            Items = others.Skip((request.PageIndex - 1) * request.PageSize).Take(request.PageSize).Select(m =>
+            {
+                var item = m.Adapt<MaterialItemResponse>();
+                item.Type = (int)m.MaterialBigType;
+                return item;
+            }).ToList(),
         };
     }
 
@@ -63,8 +67,7 @@ public partial class BudgetTreesService
         var nodes = (await MaterialsBelowAsync(parentId, cancellationToken)).Where(n => n.MaterialBigType == MaterialBigType.Rebar).ToList();
         var used = await UseQuantitiesAsync(nodes, cancellationToken);
         var materials = (await Materials.GetMaterialsAsync(nodes.Select(n => n.ObjectId), cancellationToken)).ToDictionary(m => m.Id);
-        var pictures = (await services.GetRequiredService<IRebarLaroutRecordService>().GetItemsAsync(Pairs(nodes), cancellationToken))
-            .Where(r => r.Picture.HasVal()).Select(r => r.MaterialId).ToHashSet();
+        var records = await RebarRecordsAsync(nodes, cancellationToken);
         return nodes.Select((n, i) => new RebarsResponse
         {
             MaterialId = n.ObjectId,
@@ -76,7 +79,7 @@ public partial class BudgetTreesService
             Specifications = materials.GetValueOrDefault(n.ObjectId)?.Specifications!,
             SingleLength = materials.GetValueOrDefault(n.ObjectId)?.SingleLength ?? 0,
             RiceWeight = materials.GetValueOrDefault(n.ObjectId)?.RiceWeight ?? 0,
-            IsExistsPicture = pictures.Contains(n.ObjectId),
+            IsExistsPicture = records[i]!.Any(r => r.Picture.HasVal()),
         }).ToList();
     }
 
@@ -143,6 +146,22 @@ public partial class BudgetTreesService
     /// </summary>
     private static List<ValueText<long, long>> Pairs(IEnumerable<BudgetTrees> nodes) =>
         nodes.Select(n => new ValueText<long, long>(n.BMMId, n.ObjectId)).ToList();
+
+    /// <summary>
+    /// 各物料节点的钢筋放样记录（映射表ID与物资ID都与节点相同的；非钢筋节点为 null），与节点同序
+    /// </summary>
+    private async Task<List<List<BaseRebarLaroutRecordItemResponse>?>> RebarRecordsAsync(IEnumerable<BudgetTrees> nodes, CancellationToken cancellationToken)
+    {
+        var records = new List<List<BaseRebarLaroutRecordItemResponse>?>();
+        foreach (var node in nodes)
+        {
+            records.Add(node.MaterialBigType == MaterialBigType.Rebar
+                ? (await services.GetRequiredService<IRebarLaroutRecordService>().GetItemsAsync(Pairs([node]), cancellationToken)).ToList()
+                : null);
+        }
+
+        return records;
+    }
 
     /// <summary>
     /// 各物料节点的出库量（月度明细之和），与节点同序
