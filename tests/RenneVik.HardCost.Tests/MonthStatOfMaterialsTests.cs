@@ -48,7 +48,7 @@ public class MonthStatOfMaterialsTests(HardCostFactory factory)
         Assert.True(await client.PostAsync<bool>("MonthStatOfMaterials/WriteMaterialStat", stat));
 
         var added = Assert.Single(await client.PostAsync<List<BudgetNodeTreeResponse>>("BudgetTrees/GetEngineerTree", null)).Children.Single(c => c.ObjectId == 1002);
-        Assert.Equal(("HRB500", bmmId), (added.Name, added.BMMId));
+        Assert.Equal(("HRB500", bmmId, 3m), (added.Name, added.BMMId, added.TotalConsumeQuantity));
         Assert.Equal(new long[] { 7 }, added.CategoryIds);
         Assert.Equal(3m, await client.PostAsync<decimal>($"MonthStatOfMaterials/GetProjectSumQuantity?projectId=503&bmmId={bmmId}&materialId=1002", null));
     }

@@ -97,11 +97,11 @@ public partial class BudgetTreesService
 
     /// <inheritdoc />
     public async Task<IEnumerable<BudgetNodeTreeResponse>> GetBudgetTreeAsync(BudgetTreeParamRequest request, CancellationToken cancellationToken) =>
-        BuildTree(await NodesAsync(request.BVId, request.IgnoreType, cancellationToken), request.ParentId, n => n.Adapt<BudgetNodeTreeResponse>());
+        await NodeTreeAsync(request.BVId, request.IgnoreType, request.ParentId, cancellationToken);
 
     /// <inheritdoc />
     public async Task<IEnumerable<BudgetNodeTreeResponse>> GetEngineerTreeAsync(CancellationToken cancellationToken) =>
-        BuildTree(await NodesAsync(await ReleasedVersionIdAsync(CurrentUser.ProjectId, cancellationToken), null, cancellationToken), 0, n => n.Adapt<BudgetNodeTreeResponse>());
+        await NodeTreeAsync(await ReleasedVersionIdAsync(CurrentUser.ProjectId, cancellationToken), null, 0, cancellationToken);
 
     /// <inheritdoc />
     public async Task<IEnumerable<AppBudgetNodeTreeResponse>> GetAppBudgetNodeTreeAsync(bool isAll = false, CancellationToken cancellationToken = default)
@@ -122,7 +122,8 @@ public partial class BudgetTreesService
     /// <inheritdoc />
     public async Task<FileResult> ExportBudgetNodeAsync(long bvId, CancellationToken cancellationToken)
     {
-        var children = (await NodesAsync(bvId, null, cancellationToken)).ToLookup(n => n.ParentId);
+        var nodes = await NodesAsync(bvId, null, cancellationToken);
+        var (children, consumed) = (nodes.ToLookup(n => n.ParentId), await ConsumedAsync(nodes, cancellationToken));
         var rows = new List<BudgetNodeExcelResponse>();
         void AddRows(long parentId, string prefix)
         {
@@ -130,7 +131,7 @@ public partial class BudgetTreesService
             foreach (var node in children[parentId])
             {
                 var row = node.Adapt<BudgetNodeExcelResponse>();
-                row.SerialNumber = $"{prefix}{++number}";
+                (row.SerialNumber, row.TotalConsumeQuantity) = ($"{prefix}{++number}", consumed.GetValueOrDefault(node.Id));
                 rows.Add(row);
                 AddRows(node.Id, row.SerialNumber + ".");
             }
@@ -153,6 +154,31 @@ public partial class BudgetTreesService
     {
         var ignore = ignoreType?.Select(t => (int)t).ToList() ?? new List<int>();
         return Rows.Where(t => t.BVId == bvId && !ignore.Contains(t.Type)).OrderBy(t => t.Sort).ThenBy(t => t.Id).ToListAsync(cancellationToken);
+    }
+
+    /// <summary>
+    /// 版本 parentId 之下的结构树，物料节点带开累消耗量
+    /// </summary>
+    private async Task<List<BudgetNodeTreeResponse>> NodeTreeAsync(long? bvId, List<BudgetTreeType>? ignoreType, long parentId, CancellationToken cancellationToken)
+    {
+        var nodes = await NodesAsync(bvId, ignoreType, cancellationToken);
+        var consumed = await ConsumedAsync(nodes, cancellationToken);
+        return BuildTree(nodes, parentId, n =>
+        {
+            var node = n.Adapt<BudgetNodeTreeResponse>();
+            node.TotalConsumeQuantity = consumed.GetValueOrDefault(n.Id);
+            return node;
+        });
+    }
+
+    /// <summary>
+    /// 物料节点ID到其开累消耗量（月度明细之和）
+    /// </summary>
+    private async Task<Dictionary<long, decimal>> ConsumedAsync(List<BudgetTrees> nodes, CancellationToken cancellationToken)
+    {
+        var materials = nodes.Where(n => n.Type == (int)BudgetTreeType.Material).ToList();
+        var used = await UseQuantitiesAsync(materials, cancellationToken);
+        return materials.Select((n, i) => KeyValuePair.Create(n.Id, used[i])).ToDictionary();
     }
 
     /// <summary>
