@@ -23,7 +23,7 @@ public class RebarLaroutRecordTests(HardCostFactory factory)
         Assert.True(await client.PostAsync<bool>("RebarLaroutRecord/SetRebarTonnage", new TonnageRequest { BMMId = 61, MaterialId = 1002, Specifications = "Φ25", Tonnage = 1.5m }));
 
         var list = await client.PostAsync<List<RebarLaroutRecordItemResponse>>("RebarLaroutRecord/GetList", new ListRebarLaroutRecordRequest { BMMId = 61 });
-        Assert.Equal(new[] { (48m, 6, 0.043m, 601L), (0m, 0, 1.5m, 601L) }, list.Select(r => (r.TotalSize, r.TheoreticaRoots, r.Tonnage, r.ProjectId)));
+        Assert.Equal(new[] { (48m, 6, 0.043m, 601L, 9m), (0m, 0, 1.5m, 601L, 12m) }, list.Select(r => (r.TotalSize, r.TheoreticaRoots, r.Tonnage, r.ProjectId, r.SingleLength)));
         var (detailed, rough) = (list[0].Id, list[1].Id);
 
         Assert.True(await client.PostAsync<bool>("RebarLaroutRecord/SetApplyQuantity", new[] { KeyValuePair.Create(detailed, 5), KeyValuePair.Create(rough, 2) }));

@@ -52,15 +52,7 @@ public class RebarLaroutRecordService(HardCostDbContext db, ICurrentUser current
         var bmmIds = pairs.Select(p => p.Value).Distinct().ToList();
         var materialIds = pairs.Select(p => p.Text).Distinct().ToList();
         var rows = await Rows.Where(e => bmmIds.Contains(e.BMMId) && materialIds.Contains(e.MaterialId)).OrderBy(e => e.Id).ToListAsync(cancellationToken);
-        var materials = (await materialClient.GetMaterialsAsync(materialIds, cancellationToken)).ToDictionary(m => m.Id);
-        var items = rows.Where(e => pairs.Contains((e.BMMId, e.MaterialId))).Adapt<List<BaseRebarLaroutRecordItemResponse>>();
-        foreach (var item in items.Where(i => materials.ContainsKey(i.MaterialId)))
-        {
-            var material = materials[item.MaterialId];
-            (item.SingleLength, item.RiceWeight, item.Unit) = (material.SingleLength, material.RiceWeight, material.UnitName);
-        }
-
-        return items;
+        return await WithMaterialsAsync(rows.Where(e => pairs.Contains((e.BMMId, e.MaterialId))).Adapt<List<BaseRebarLaroutRecordItemResponse>>(), cancellationToken);
     }
 
     /// <inheritdoc />
@@ -74,12 +66,16 @@ public class RebarLaroutRecordService(HardCostDbContext db, ICurrentUser current
     }
 
     /// <inheritdoc />
-    public Task<IPagedList<RebarLaroutRecordItemResponse>> PageAsync(PageRebarLaroutRecordRequest request, CancellationToken cancellationToken = default) =>
-        PageAsync<RebarLaroutRecordItemResponse>(request, Filter(request.BMMId, request.MaterialId), cancellationToken);
+    public async Task<IPagedList<RebarLaroutRecordItemResponse>> PageAsync(PageRebarLaroutRecordRequest request, CancellationToken cancellationToken = default)
+    {
+        var page = await PageAsync<RebarLaroutRecordItemResponse>(request, Filter(request.BMMId, request.MaterialId), cancellationToken);
+        await WithMaterialsAsync(page.Items.ToList(), cancellationToken);
+        return page;
+    }
 
     /// <inheritdoc />
-    public Task<IEnumerable<RebarLaroutRecordItemResponse>> GetListAsync(ListRebarLaroutRecordRequest request, CancellationToken cancellationToken = default) =>
-        ListAsync<RebarLaroutRecordItemResponse>(Filter(request.BMMId, request.MaterialId), cancellationToken);
+    public async Task<IEnumerable<RebarLaroutRecordItemResponse>> GetListAsync(ListRebarLaroutRecordRequest request, CancellationToken cancellationToken = default) =>
+        await WithMaterialsAsync((await ListAsync<RebarLaroutRecordItemResponse>(Filter(request.BMMId, request.MaterialId), cancellationToken)).ToList(), cancellationToken);
 
     /// <inheritdoc />
     public Task<RebarLaroutRecordResponse> GetAsync(KeyRebarLaroutRecordRequest request, CancellationToken cancellationToken = default) =>
@@ -102,6 +98,21 @@ public class RebarLaroutRecordService(HardCostDbContext db, ICurrentUser current
     /// </summary>
     private IQueryable<RebarLaroutRecord> Filter(long bmmId, long materialId) =>
         ProjectRows.Where(e => (bmmId == 0 || e.BMMId == bmmId) && (materialId == 0 || e.MaterialId == materialId));
+
+    /// <summary>
+    /// 记录填上物资模块的单根长度、每米重量与单位
+    /// </summary>
+    private async Task<List<T>> WithMaterialsAsync<T>(List<T> items, CancellationToken cancellationToken) where T : BaseRebarLaroutRecordItemResponse
+    {
+        var materials = (await materialClient.GetMaterialsAsync(items.Select(i => i.MaterialId).Distinct().ToList(), cancellationToken)).ToDictionary(m => m.Id);
+        foreach (var item in items.Where(i => materials.ContainsKey(i.MaterialId)))
+        {
+            var material = materials[item.MaterialId];
+            (item.SingleLength, item.RiceWeight, item.Unit) = (material.SingleLength, material.RiceWeight, material.UnitName);
+        }
+
+        return items;
+    }
 
     /// <summary>
     /// 详细放样记录连同算得的设计总长、理论根数与放样吨数（只写这些字段，不动企业与项目）
