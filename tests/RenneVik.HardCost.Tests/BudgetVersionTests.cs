@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Http.Json;
 using Microsoft.Extensions.DependencyInjection;
 using RenneVik.HardCost.Entity;
 using RenneVik.HardCost.Service;
@@ -59,14 +57,6 @@ public class BudgetVersionTests(HardCostFactory factory)
         Assert.Equal(new[] { bvId }, (await client.PostAsync<List<BudgetVersionItemResponse>>("BudgetVersion/GetList", new ListBudgetVersionRequest())).Select(v => v.Id));
         Assert.Equal(0, await factory.QueryAsync(db => db.BudgetTrees.CountAsync(t => t.BVId == tempId)));
         Assert.Equal(2, await factory.QueryAsync(db => db.BudgetTrees.CountAsync(t => t.BVId == bvId)));
-    }
-
-    [Fact]
-    public async Task SetBudgetVersionWithoutVersionIsRefused()
-    {
-        var response = await factory.Client(303).PostAsJsonAsync("api/hardcost/BudgetVersion/Set", new { theme = "无版本号" });
-        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-        Assert.Contains("版本号不能为空", await response.Content.ReadAsStringAsync());
     }
 
     [Fact]

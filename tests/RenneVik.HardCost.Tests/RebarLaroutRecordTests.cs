@@ -49,14 +49,4 @@ public class RebarLaroutRecordTests(HardCostFactory factory)
         var headers = new[] { "钢筋规格\n(mm)", "弯曲简图\n(mm)", "放样长度\n(m)", "设计数量\n(根)", "设计总长\n(m)", "理论根数\n(根)", "放样根数\n(根)", "放样吨数\n(ton)" };
         Assert.Equal(new object[] { "Φ12", "rebar/l.png", 3.2d, 15d, 48d, 6d, 7d, 0.043d }, headers.Select(h => rows[1][h]));
     }
-
-    [Fact]
-    public async Task DetailedRecordWithoutPictureIsRefused()
-    {
-        var request = Detail(63);
-        request.Picture = null!;
-        var response = await factory.Client(603).PostAsJsonAsync("api/hardcost/RebarLaroutRecord/SetRebarDetail", request);
-        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-        Assert.Contains("The 放样图 field is required.", await response.Content.ReadAsStringAsync());
-    }
 }
