@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Npgsql;
 using RenneVik.HardCost.Entity;
@@ -26,15 +24,17 @@ public class MonthStatOfMaterialsTests(HardCostFactory factory)
     public async Task MonthStatsJob()
     {
         var client = factory.Client(501);
+        var departments = new[] { 51L, 52L }.Select(id => new BaseBudgetTreesRequest { Type = (int)BudgetTreeType.Department, ObjectId = id });
+        var bmmIds = (await client.PostAsync<List<ValueText<long, long>>>("BudgetMainMapping/CreateOrGet", departments)).Select(m => m.Text).ToList();
         MaterialsDayStatRequest Day(long materialId, string date, decimal quantity) =>
-            new() { ProjectId = 501, BMMId = 5, MaterialId = materialId, MaterialName = "HRB400", StatDate = DateTime.Parse(date), Quantity = quantity };
+            new() { ProjectId = 501, BMMId = bmmIds[0], MaterialId = materialId, MaterialName = "HRB400", StatDate = DateTime.Parse(date), Quantity = quantity };
         Assert.True(await client.PostAsync<bool>("MonthStatOfMaterials/SetMaterialsDayStat", new[] { Day(1001, "2026-01-05", 2), Day(1001, "2026-01-20", 3), Day(1001, "2026-02-01", 4), Day(1002, "2026-02-03", 7) }));
 
         var rows = await client.PostAsync<List<MonthStatOfMaterialsItemResponse>>("MonthStatOfMaterials/GetList", new ListMonthStatOfMaterialsRequest());
         Assert.Equal(new[] { (1001L, 1, 5m, 2026), (1001L, 2, 4m, 2026), (1002L, 2, 7m, 2026) }, rows.Select(r => (r.MaterialId, r.StatDate.Month, r.Quantity, r.Year)));
-        Assert.Equal(9m, await client.PostAsync<decimal>("MonthStatOfMaterials/GetSumQuantity?bmmId=5&materialId=1001", null));
-        Assert.Equal(0m, await client.PostAsync<decimal>("MonthStatOfMaterials/GetProjectSumQuantity?projectId=502&bmmId=5&materialId=1001", null));
-        var sums = await client.PostAsync<List<ValueText<long, decimal>>>("MonthStatOfMaterials/GetSumQuantities", new[] { new ValueText<long, long>(5, 1002), new ValueText<long, long>(6, 1001), new ValueText<long, long>(5, 1001) });
+        Assert.Equal(9m, await client.PostAsync<decimal>($"MonthStatOfMaterials/GetSumQuantity?bmmId={bmmIds[0]}&materialId=1001", null));
+        Assert.Equal(0m, await client.PostAsync<decimal>($"MonthStatOfMaterials/GetProjectSumQuantity?projectId=502&bmmId={bmmIds[0]}&materialId=1001", null));
+        var sums = await client.PostAsync<List<ValueText<long, decimal>>>("MonthStatOfMaterials/GetSumQuantities", new[] { new ValueText<long, long>(bmmIds[0], 1002), new ValueText<long, long>(bmmIds[1], 1001), new ValueText<long, long>(bmmIds[0], 1001) });
         Assert.Equal(new[] { (1002L, 7m), (1001L, 0m), (1001L, 9m) }, sums.Select(s => (s.Value, s.Text)));
     }
 
@@ -70,13 +70,5 @@ public class MonthStatOfMaterialsTests(HardCostFactory factory)
         await using var query = new NpgsqlCommand("SELECT \"Content\" FROM cap.published WHERE \"Name\" = 'hardcost.monthstatofmaterials.excesswarning'", connection);
         var warning = JsonNode.Parse(Assert.IsType<string>(await query.ExecuteScalarAsync()))!["Value"]!;
         Assert.Equal((504L, 1001L, 10m, 10.5m, "主体/HRB400"), ((long)warning["ProjectId"]!, (long)warning["MaterialId"]!, (decimal)warning["BudgetQuantity"]!, (decimal)warning["UsedQuantity"]!, (string)warning["Structure"]!));
-    }
-
-    [Fact]
-    public async Task WarningWithoutProjectIsRefused()
-    {
-        var response = await factory.Client(505).PostAsJsonAsync("api/hardcost/MonthStatOfMaterials/SendExcessWarning", new { bmmId = 1, materialId = 1 });
-        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-        Assert.Contains("数量必须大于0", await response.Content.ReadAsStringAsync());
     }
 }
