@@ -148,19 +148,18 @@ public partial class BudgetTreesService
         nodes.Select(n => new ValueText<long, long>(n.BMMId, n.ObjectId)).ToList();
 
     /// <summary>
-    /// 各物料节点的钢筋放样记录（映射表ID与物资ID都与节点相同的；非钢筋节点为 null），与节点同序
+    /// 各物料节点的钢筋放样记录（映射表ID与物资ID都与节点相同的；非钢筋节点为 null），与节点同序；每个映射表ID取一次
     /// </summary>
-    private async Task<List<List<BaseRebarLaroutRecordItemResponse>?>> RebarRecordsAsync(IEnumerable<BudgetTrees> nodes, CancellationToken cancellationToken)
+    private async Task<List<List<BaseRebarLaroutRecordItemResponse>?>> RebarRecordsAsync(List<BudgetTrees> nodes, CancellationToken cancellationToken)
     {
-        var records = new List<List<BaseRebarLaroutRecordItemResponse>?>();
-        foreach (var node in nodes)
+        var recordService = services.GetRequiredService<IRebarLaroutRecordService>();
+        var byBmmId = new Dictionary<long, List<BaseRebarLaroutRecordItemResponse>>();
+        foreach (var rebars in nodes.Where(n => n.MaterialBigType == MaterialBigType.Rebar).GroupBy(n => n.BMMId))
         {
-            records.Add(node.MaterialBigType == MaterialBigType.Rebar
-                ? (await services.GetRequiredService<IRebarLaroutRecordService>().GetItemsAsync(Pairs([node]), cancellationToken)).ToList()
-                : null);
+            byBmmId[rebars.Key] = (await recordService.GetItemsAsync(Pairs(rebars), cancellationToken)).ToList();
         }
 
-        return records;
+        return nodes.Select(n => n.MaterialBigType == MaterialBigType.Rebar ? byBmmId[n.BMMId].Where(r => r.MaterialId == n.ObjectId).ToList() : null).ToList();
     }
 
     /// <summary>
