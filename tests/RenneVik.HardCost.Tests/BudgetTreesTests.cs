@@ -72,6 +72,9 @@ public class BudgetTreesTests(HardCostFactory factory)
         Assert.Equal(new[] { "基础工程", "承台" }, left.Select(n => n.Name));
         var stat = Assert.Single(await client.PostAsync<List<BudgetQuantityStatTreeResponse>>($"BudgetTrees/GetBudgetQuantityStatTree?bvId={bvId}", null));
         Assert.Equal((410m, 300m), (stat.Quantity, stat.ActualQuantity));
+
+        Assert.True(await client.PostAsync<bool>("BudgetTrees/Delete", new KeyBudgetTreesRequest { Id = department }));
+        Assert.DoesNotContain(await client.PostAsync<List<BudgetTreesItemResponse>>("BudgetTrees/GetList", new ListBudgetTreesRequest()), n => n.BVId == bvId);
     }
 
     [Fact]
