@@ -1,5 +1,6 @@
 // Stand-in for the platform's shared RenneVik framework: the client proxy that implements any I…Client interface
 // over HTTP by the dynamic API's route convention, api/{module}/{Controller}/{Action}, and its registration.
+using System.Net;
 using System.Net.Http.Json;
 using System.Reflection;
 using System.Text.Json;
@@ -83,7 +84,7 @@ public class ClientProxy : DispatchProxy
     private async Task<T> ReadAsync<T, TRead>(string uri, object? body, CancellationToken cancellationToken) where TRead : T
     {
         using var response = (await http.PostAsJsonAsync(uri, body, Json, cancellationToken)).EnsureSuccessStatusCode();
-        return (await response.Content.ReadFromJsonAsync<TRead>(Json, cancellationToken))!;
+        return response.StatusCode == HttpStatusCode.NoContent ? default! : (await response.Content.ReadFromJsonAsync<TRead>(Json, cancellationToken))!;
     }
 
     private static string Trim(string name, string suffix) =>

@@ -31,6 +31,7 @@ public class ClientTests(HardCostFactory factory)
         var got = await manifests.GetAsync(new KeyCustomManifestRequest { Id = id });
         Assert.Equal((id, "甲", 501L, 3L, 7L), (got.Id, got.Name, got.ProjectId, got.OwnerId, got.CreateBy));
         Assert.True(await manifests.DeleteAsync(new KeyCustomManifestRequest { Id = id }));
+        Assert.Null(await manifests.GetAsync(new KeyCustomManifestRequest { Id = id }));
         Assert.Equal(new[] { "乙" }, (await manifests.GetListAsync(new ListCustomManifestRequest())).Select(i => i.Name));
 
         var versions = provider.GetRequiredService<IBudgetVersionClient>();
