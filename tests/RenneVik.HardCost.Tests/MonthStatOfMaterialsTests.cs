@@ -28,7 +28,10 @@ public class MonthStatOfMaterialsTests(HardCostFactory factory)
         var bmmIds = (await client.PostAsync<List<ValueText<long, long>>>("BudgetMainMapping/CreateOrGet", departments)).Select(m => m.Text).ToList();
         MaterialsDayStatRequest Day(long materialId, string date, decimal quantity) =>
             new() { ProjectId = 501, BMMId = bmmIds[0], MaterialId = materialId, MaterialName = "HRB400", StatDate = DateTime.Parse(date), Quantity = quantity };
-        Assert.True(await client.PostAsync<bool>("MonthStatOfMaterials/SetMaterialsDayStat", new[] { Day(1001, "2026-01-05", 2), Day(1001, "2026-01-20", 3), Day(1001, "2026-02-01", 4), Day(1002, "2026-02-03", 7) }));
+        Assert.True(await client.PostAsync<bool>("MonthStatOfMaterials/SetMaterialsDayStat", new[] { Day(1001, "2026-01-05", 2), Day(1001, "2026-01-20", 3), Day(1001, "2026-02-01", 4), Day(1002, "2026-02-03", 6) }));
+        var headerProject = Day(1002, "2026-02-09", 1);
+        headerProject.ProjectId = 0;
+        Assert.True(await client.PostAsync<bool>("MonthStatOfMaterials/SetMaterialsDayStat", new[] { headerProject }));
 
         var rows = await client.PostAsync<List<MonthStatOfMaterialsItemResponse>>("MonthStatOfMaterials/GetList", new ListMonthStatOfMaterialsRequest());
         Assert.Equal(new[] { (1001L, 1, 5m, 2026), (1001L, 2, 4m, 2026), (1002L, 2, 7m, 2026) }, rows.Select(r => (r.MaterialId, r.StatDate.Month, r.Quantity, r.Year)));

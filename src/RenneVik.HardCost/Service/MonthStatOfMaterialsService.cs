@@ -40,7 +40,7 @@ public class MonthStatOfMaterialsService(HardCostDbContext db, ICurrentUser curr
         foreach (var day in request)
         {
             var month = new DateTime(day.StatDate.Year, day.StatDate.Month, 1);
-            var row = await Rows.FirstOrDefaultAsync(s => s.ProjectId == day.ProjectId && s.BMMId == day.BMMId && s.MaterialId == day.MaterialId && s.StatDate == month, cancellationToken);
+            var row = await Rows.FirstOrDefaultAsync(s => s.ProjectId == (day.ProjectId == 0 ? CurrentUser.ProjectId : day.ProjectId) && s.BMMId == day.BMMId && s.MaterialId == day.MaterialId && s.StatDate == month, cancellationToken);
             if (row == null)
             {
                 row = Db.MonthStatOfMaterials.Add(day.Adapt<MonthStatOfMaterials>()).Entity;
