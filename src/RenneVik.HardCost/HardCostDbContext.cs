@@ -68,12 +68,12 @@ public class HardCostDbContext(DbContextOptions<HardCostDbContext> options, ICur
 
             if (entry.Entity is IProjectEntity { ProjectId: 0 } project)
             {
-                project.ProjectId = currentUser.ProjectId;
+                project.ProjectId = entry.State == EntityState.Added ? currentUser.ProjectId : (long)entry.Property(nameof(IProjectEntity.ProjectId)).OriginalValue!;
             }
 
             if (entry.Entity is IOwnerEntity { OwnerId: 0 } owner)
             {
-                owner.OwnerId = currentUser.OwnerId;
+                owner.OwnerId = entry.State == EntityState.Added ? currentUser.OwnerId : (long)entry.Property(nameof(IOwnerEntity.OwnerId)).OriginalValue!;
             }
 
             entry.Entity.ModifyBy = currentUser.UserId;

@@ -19,7 +19,7 @@ public class CustomManifestTests(HardCostFactory factory)
         Assert.Equal(new[] { "主体结构", "装饰装修" }, list.Select(i => i.Name));
         Assert.All(list, i => Assert.Equal((101L, 3L, 7L), (i.ProjectId, i.OwnerId, i.CreateBy)));
 
-        Assert.Equal(first, await factory.Client(101, userId: 8).PostAsync<long>("CustomManifest/Set", new SetCustomManifestRequest { Id = first, Name = "主体结构二" }));
+        Assert.Equal(first, await factory.Client(102, userId: 8).PostAsync<long>("CustomManifest/Set", new SetCustomManifestRequest { Id = first, Name = "主体结构二" }));
         var got = await project.PostAsync<CustomManifestResponse>("CustomManifest/Get", new KeyCustomManifestRequest { Id = first });
         Assert.Equal(("主体结构二", 101L, 7L, 8L), (got.Name, got.ProjectId, got.CreateBy, got.ModifyBy));
 

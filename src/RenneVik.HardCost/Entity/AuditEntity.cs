@@ -32,7 +32,7 @@ public abstract class AuditEntity : IBaseId
 }
 
 /// <summary>
-/// 属于项目的实体：保存时未给项目/企业则取当前用户的
+/// 属于项目的实体：新增时未给项目/企业则取当前用户的，更新时未给则保留原值
 /// </summary>
 public interface IProjectEntity
 {
