@@ -25,6 +25,7 @@ public class CustomManifestTests(HardCostFactory factory)
 
         Assert.True(await project.PostAsync<bool>("CustomManifest/Delete", new KeyCustomManifestRequest { Id = first }));
         Assert.False(await project.PostAsync<bool>("CustomManifest/Delete", new KeyCustomManifestRequest { Id = first }));
+        Assert.False(await project.PostAsync<bool>("CustomManifest/Sync", new SyncRequest<SetCustomManifestRequest> { Items = { new() { Name = "丙" }, new() { Id = first, Name = "丁" } } }));
         Assert.Equal(new[] { "装饰装修" }, (await project.PostAsync<List<CustomManifestItemResponse>>("CustomManifest/GetList", new ListCustomManifestRequest())).Select(i => i.Name));
     }
 }

@@ -78,14 +78,17 @@ public abstract class CrudService<TEntity>(HardCostDbContext db, ICurrentUser cu
     protected virtual void Map(IBaseId request, TEntity entity) => request.Adapt(entity, request.GetType(), typeof(TEntity));
 
     /// <summary>
-    /// 在一个事务中逐个保存
+    /// 在一个事务中逐个保存；有一个未保存时全部撤销，返回 false
     /// </summary>
-    protected async Task<bool> SyncAsync<TRequest>(SyncRequest<TRequest> request, Func<TRequest, CancellationToken, Task> setAsync, CancellationToken cancellationToken)
+    protected async Task<bool> SyncAsync<TRequest>(SyncRequest<TRequest> request, Func<TRequest, CancellationToken, Task<bool>> setAsync, CancellationToken cancellationToken)
     {
         await using var transaction = await db.Database.BeginTransactionAsync(cancellationToken);
         foreach (var item in request.Items)
         {
-            await setAsync(item, cancellationToken);
+            if (!await setAsync(item, cancellationToken))
+            {
+                return false;
+            }
         }
 
         await transaction.CommitAsync(cancellationToken);

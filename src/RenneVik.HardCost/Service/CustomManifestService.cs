@@ -24,7 +24,7 @@ public class CustomManifestService(HardCostDbContext db, ICurrentUser currentUse
 
     /// <inheritdoc />
     public Task<bool> SyncAsync(SyncRequest<SetCustomManifestRequest> request, CancellationToken cancellationToken = default) =>
-        SyncAsync(request, SetAsync, cancellationToken);
+        SyncAsync(request, async (item, token) => await SetAsync(item, token) != 0, cancellationToken);
 
     /// <inheritdoc />
     public Task<bool> DeleteAsync(KeyCustomManifestRequest request, CancellationToken cancellationToken = default) =>
