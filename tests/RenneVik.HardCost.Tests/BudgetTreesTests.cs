@@ -57,12 +57,14 @@ public class BudgetTreesTests(HardCostFactory factory)
         Assert.True(await client.PostAsync<bool>("BudgetTrees/UpdateQuantity", new[] { new SetQuantityRequest { Id = nodes["HRB400"].Id, Quantity = 12.5m, Unit = "t" } }));
         var got = await client.PostAsync<BudgetTreesResponse>("BudgetTrees/Get", new KeyBudgetTreesRequest { Id = nodes["HRB400"].Id });
         Assert.Equal((12.5m, "t"), (got.Quantity, got.Unit));
-        var set = (bool release) => client.PostAsync<bool>("BudgetTrees/SetDepartment", new SetBaseDepartmentRequest { IsRelease = release, Departments = new[] { new SetDepartmentRequest { Id = department, CompleteQuantity = 300, IsComplete = true } } });
-        await set(false);
+        var set = (bool release, decimal quantity) => client.PostAsync<bool>("BudgetTrees/SetDepartment", new SetBaseDepartmentRequest { IsRelease = release, Departments = new[] { new SetDepartmentRequest { Id = department, CompleteQuantity = quantity, IsComplete = true } } });
+        await set(true, 100);
+        Assert.Equal(0, await client.PostAsync<int>($"BudgetTrees/ExistsTempData?bvId={bvId}", null));
+        await set(false, 300);
         Assert.Equal(1, await client.PostAsync<int>($"BudgetTrees/ExistsTempData?bvId={bvId}", null));
         Assert.True(await client.PostAsync<bool>("BudgetTrees/SetCopyData", new KeyValuePair<long, bool>(bvId, true)));
         Assert.Equal(0, await client.PostAsync<int>($"BudgetTrees/ExistsTempData?bvId={bvId}", null));
-        await set(false);
+        await set(false, 50);
         await client.PostAsync<bool>("BudgetTrees/SetCopyData", new KeyValuePair<long, bool>(bvId, false));
         Assert.Equal(0, await client.PostAsync<int>($"BudgetTrees/ExistsTempData?bvId={bvId}", null));
 

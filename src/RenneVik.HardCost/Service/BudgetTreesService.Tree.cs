@@ -52,7 +52,8 @@ public partial class BudgetTreesService
         {
             var nodes = Rows.Where(t => t.Id == item.Id);
             await (request.IsRelease
-                ? nodes.ExecuteUpdateAsync(s => s.SetProperty(t => t.CompleteQuantity, item.CompleteQuantity).SetProperty(t => t.IsComplete, item.IsComplete), cancellationToken)
+                ? nodes.ExecuteUpdateAsync(s => s.SetProperty(t => t.CompleteQuantity, item.CompleteQuantity).SetProperty(t => t.IsComplete, item.IsComplete)
+                    .SetProperty(t => t.TempCompleteQuantity, item.CompleteQuantity).SetProperty(t => t.IsTempComplete, item.IsComplete), cancellationToken)
                 : nodes.ExecuteUpdateAsync(s => s.SetProperty(t => t.TempCompleteQuantity, item.CompleteQuantity).SetProperty(t => t.IsTempComplete, item.IsComplete), cancellationToken));
         }
 
