@@ -60,8 +60,12 @@ internal sealed class InProcessConsumerClient(InProcessBroker.Group group, strin
 
     public Action<LogMessageEventArgs>? OnLogCallback { get; set; }
 
-    public Task<ICollection<string>> FetchTopicsAsync(IEnumerable<string> topicNames) =>
-        Task.FromResult<ICollection<string>>(topicNames.ToList());
+    public async Task<ICollection<string>> FetchTopicsAsync(IEnumerable<string> topicNames)
+    {
+        var topics = topicNames.ToList();
+        await SubscribeAsync(topics);
+        return topics;
+    }
 
     public Task SubscribeAsync(IEnumerable<string> topics)
     {
