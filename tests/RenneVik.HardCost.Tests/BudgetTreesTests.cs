@@ -27,7 +27,7 @@ public class BudgetTreesTests(HardCostFactory factory)
     }
 
     [Fact]
-    public async Task BuildingJob()
+    public async Task CreateBuildsTreeAndMappings()
     {
         var client = factory.Client(401);
         var (bvId, _) = await BuildAsync(client);
@@ -49,7 +49,7 @@ public class BudgetTreesTests(HardCostFactory factory)
     }
 
     [Fact]
-    public async Task EditingJob()
+    public async Task EditCompletionAndDeleteNodes()
     {
         var client = factory.Client(402);
         var (bvId, nodes) = await BuildAsync(client);

@@ -24,7 +24,7 @@ public class BudgetVersionTests(HardCostFactory factory)
     }
 
     [Fact]
-    public async Task BudgetVersionJob()
+    public async Task NewVersionCopiesTreeAndIsReleased()
     {
         var client = factory.Client(301);
         var (bvId, parentId) = await ReleasedVersionWithTreeAsync(client, "V1");
@@ -60,7 +60,7 @@ public class BudgetVersionTests(HardCostFactory factory)
     }
 
     [Fact]
-    public async Task BudgetMainMappingJob()
+    public async Task CreateOrGetKeepsOneMappingPerObject()
     {
         var client = factory.Client(304);
         var nodes = new[]

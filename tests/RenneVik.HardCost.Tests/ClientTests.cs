@@ -11,7 +11,7 @@ namespace RenneVik.HardCost.Tests;
 public class ClientTests(HardCostFactory factory)
 {
     [Fact]
-    public async Task ClientJob()
+    public async Task ClientsCallTheBackEnd()
     {
         var services = new ServiceCollection();
         void Add<TClient>() where TClient : class =>

@@ -4,7 +4,7 @@ namespace RenneVik.HardCost.Tests;
 public class CustomManifestTests(HardCostFactory factory)
 {
     [Fact]
-    public async Task CustomManifestJob()
+    public async Task SetPageGetDeleteAndSync()
     {
         var project = factory.Client(101);
         var other = factory.Client(102);

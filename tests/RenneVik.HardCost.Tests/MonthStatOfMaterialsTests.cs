@@ -21,7 +21,7 @@ public class MonthStatOfMaterialsTests(HardCostFactory factory)
     }
 
     [Fact]
-    public async Task MonthStatsJob()
+    public async Task DayStatsAddUpByMonth()
     {
         var client = factory.Client(501);
         var departments = new[] { 51L, 52L }.Select(id => new BaseBudgetTreesRequest { Type = (int)BudgetTreeType.Department, ObjectId = id });

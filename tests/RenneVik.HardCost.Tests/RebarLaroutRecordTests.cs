@@ -16,7 +16,7 @@ public class RebarLaroutRecordTests(HardCostFactory factory)
     };
 
     [Fact]
-    public async Task RebarLaroutRecordJob()
+    public async Task DetailAndTonnageRecords()
     {
         var client = factory.Client(601);
         Assert.True(await client.PostAsync<bool>("RebarLaroutRecord/SetRebarDetail", Detail(61)));
