@@ -71,16 +71,8 @@ public partial class BudgetTreesService
             .ExecuteUpdateAsync(s => s.SetProperty(t => t.MaterialBigType, request.Text), cancellationToken) > 0;
 
     /// <inheritdoc />
-    public async Task<bool> DelBudgetTreeNodeAsync(List<long> ids, CancellationToken cancellationToken = default)
-    {
-        var deleted = await Rows.Where(t => ids.Contains(t.Id) && t.IsCanDeleted).Select(t => t.Id).ToListAsync(cancellationToken);
-        for (var level = deleted; level.Count > 0; deleted.AddRange(level))
-        {
-            level = await Rows.Where(t => level.Contains(t.ParentId)).Select(t => t.Id).ToListAsync(cancellationToken);
-        }
-
-        return await Rows.Where(t => deleted.Contains(t.Id)).ExecuteDeleteAsync(cancellationToken) > 0;
-    }
+    public async Task<bool> DelBudgetTreeNodeAsync(List<long> ids, CancellationToken cancellationToken = default) =>
+        await DeleteWithDescendantsAsync(await Rows.Where(t => ids.Contains(t.Id) && t.IsCanDeleted).Select(t => t.Id).ToListAsync(cancellationToken), cancellationToken);
 
     /// <inheritdoc />
     public Task<int> ExistsTempDataAsync(long bvId, CancellationToken cancellationToken = default) =>
@@ -140,6 +132,19 @@ public partial class BudgetTreesService
 
         AddRows(0, string.Empty);
         return await XlsxFileResult.CreateAsync(rows, "分部分项清单.xlsx", cancellationToken);
+    }
+
+    /// <summary>
+    /// 删除节点及其下各层节点
+    /// </summary>
+    private async Task<bool> DeleteWithDescendantsAsync(List<long> deleted, CancellationToken cancellationToken)
+    {
+        for (var level = deleted; level.Count > 0; deleted.AddRange(level))
+        {
+            level = await Rows.Where(t => level.Contains(t.ParentId)).Select(t => t.Id).ToListAsync(cancellationToken);
+        }
+
+        return await Rows.Where(t => deleted.Contains(t.Id)).ExecuteDeleteAsync(cancellationToken) > 0;
     }
 
     /// <summary>

@@ -52,16 +52,8 @@ public partial class BudgetTreesService(HardCostDbContext db, ICurrentUser curre
     /// <summary>
     /// 删除预算清单节点及其下各层节点
     /// </summary>
-    public async Task<bool> DeleteAsync(KeyBudgetTreesRequest request, CancellationToken cancellationToken = default)
-    {
-        var deleted = new List<long> { request.Id };
-        for (var level = deleted; level.Count > 0; deleted.AddRange(level))
-        {
-            level = await Rows.Where(t => level.Contains(t.ParentId)).Select(t => t.Id).ToListAsync(cancellationToken);
-        }
-
-        return await Rows.Where(t => deleted.Contains(t.Id)).ExecuteDeleteAsync(cancellationToken) > 0;
-    }
+    public Task<bool> DeleteAsync(KeyBudgetTreesRequest request, CancellationToken cancellationToken = default) =>
+        DeleteWithDescendantsAsync(new List<long> { request.Id }, cancellationToken);
 
     /// <summary>
     /// 当前项目的节点（节点属于其版本的项目）
